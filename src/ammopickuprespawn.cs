@@ -1,0 +1,56 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Like ammopickup but hides itself instead of being destroyed; adds fixed amounts, not the public
+/// fields.
+/// </summary>
+public class ammopickuprespawn : MonoBehaviour
+{
+	public int fireamount = 10;
+	public int wateramount = 12;
+	public int bombamount = 5;
+	
+	IEnumerator wait ()
+{
+	// Runs on this object, and coroutines stop when their object is deactivated.
+	Debug.Log("waiting");
+	//sets this object to be inactive while wait
+	gameObject.SetActive(false);
+	yield return new WaitForSeconds(1.0F);
+	
+	gameObject.SetActive(true);
+	Debug.Log("Not waiting");
+}
+
+void OnCollisionEnter2D (Collision2D coll)
+	{
+		if(coll.gameObject.tag == "GameController")
+		{
+			//if the object collided is tagged "fire, it will add
+			if(gameObject.tag == "fire"  && shooting.AmmoAmountFire <= 30)
+			{
+				// Fixed amount of 10; the fireamount field is not used.
+				shooting.AmmoAmountFire += 10;
+				
+				//activates wait that is above
+				StartCoroutine(wait());
+			}
+			//if the object collided is tagged water, it will add
+			if(gameObject.tag == "water" && shooting.AmmoAmountWater <= 40)
+			{
+				shooting.AmmoAmountWater += 12;
+				
+				//activates wait that is above
+				StartCoroutine(wait());
+			}
+			//if the object collided is tagged bomb, it will add
+			if(gameObject.tag == "bomb" && shooting.AmmoAmountBomb <= 25)
+			{
+				shooting.AmmoAmountBomb += 5;
+				//activates wait that is above
+				StartCoroutine(wait());
+			}
+		}
+	}
+}

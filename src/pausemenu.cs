@@ -1,0 +1,51 @@
+using UnityEngine;
+
+/// <summary>
+/// P or the button toggles pause by switching timeScale between 0 and 1.
+/// </summary>
+public class pausemenu : MonoBehaviour
+{
+	private bool paused = false;
+	
+	//sets the defualt delay to 0.2
+	private float delay = .2f;
+
+	void Update ()
+	{
+		// Time.time stops while timeScale is 0 and the delay is never passed, so P cannot unpause;
+		// the button still can.
+		if (Input.GetKey(KeyCode.P) && Time.time > delay)
+		{
+			delay = Time.time + .2f;
+			paused = togglePause();
+		}
+	}
+	
+	void OnGUI ()
+	{
+		if (paused)
+		{
+			if (GUI.Button (new Rect(Screen.width/2 - 75,Screen.height/2 - 25 + 55,150,30), "Click me to unpause"))
+			{
+				paused = togglePause();
+
+			}
+		}
+	}
+	
+	bool togglePause ()
+	{
+		// Reads timeScale itself, so a change to it from elsewhere flips the result here.
+		if(Time.timeScale == 0f)
+		{
+			Time.timeScale = 1f;
+			return false;
+		}
+		else
+		{
+			
+			Time.timeScale = 0f;
+			return true;
+		}
+	}
+}
