@@ -1,0 +1,54 @@
+using UnityEngine;
+using Xunit;
+
+// The engine is static, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Builds objects as a scene would hold them and plays the host's part.
+public static class Scene
+{
+	public static void New ()
+	{
+		Engine.Clear();
+		Time.timeScale = 1;
+		Input.keys.Clear();
+	}
+
+	public static T Add<T> (string tag = "Untagged") where T : Component, new()
+	{
+		return new GameObject(typeof(T).Name) { tag = tag }.AddComponent<T>();
+	}
+
+	// Frames of 0.1 s; true when a scene was loaded.
+	public static bool Run (int frames)
+	{
+		bool loaded = false;
+		for (int i = 0; i < frames; i++)
+			loaded |= Engine.Frame(0.1f);
+		return loaded;
+	}
+
+	public static bool Click (string text)
+	{
+		GUI.click = text;
+		return Run(1);
+	}
+
+	public static void Touch (Component a, GameObject b)
+	{
+		a.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D(b));
+	}
+
+	public static void SetAmmo (int fire, int water, int bomb)
+	{
+		shooting.AmmoAmountFire = fire;
+		shooting.AmmoAmountWater = water;
+		shooting.AmmoAmountBomb = bomb;
+	}
+
+	public static void AssertReset (int health)
+	{
+		Assert.Equal(health, ammogui.playerhealth);
+		Assert.Equal(new[] { 0, 0, 0 }, new[] { shooting.AmmoAmountFire, shooting.AmmoAmountWater, shooting.AmmoAmountBomb });
+	}
+}
