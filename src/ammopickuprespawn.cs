@@ -13,13 +13,15 @@ public class ammopickuprespawn : MonoBehaviour
 	
 	IEnumerator wait ()
 {
-	// Runs on this object, and coroutines stop when their object is deactivated.
+	// Hidden rather than deactivated, since a deactivated object's coroutines stop.
 	Debug.Log("waiting");
-	//sets this object to be inactive while wait
-	gameObject.SetActive(false);
+	//hides this object while wait
+	renderer.enabled = false;
+	collider2D.enabled = false;
 	yield return new WaitForSeconds(1.0F);
 	
-	gameObject.SetActive(true);
+	renderer.enabled = true;
+	collider2D.enabled = true;
 	Debug.Log("Not waiting");
 }
 

@@ -12,11 +12,10 @@ public class pausemenu : MonoBehaviour
 
 	void Update ()
 	{
-		// Time.time stops while timeScale is 0 and the delay is never passed, so P cannot unpause;
-		// the button still can.
-		if (Input.GetKey(KeyCode.P) && Time.time > delay)
+		// Unscaled time, which still runs while timeScale is 0, so P can unpause too.
+		if (Input.GetKey(KeyCode.P) && Time.realtimeSinceStartup > delay)
 		{
-			delay = Time.time + .2f;
+			delay = Time.realtimeSinceStartup + .2f;
 			paused = togglePause();
 		}
 	}

@@ -34,9 +34,21 @@ public static class Scene
 		return Run(1);
 	}
 
-	public static void Touch (Component a, GameObject b)
+	public static void Touch (Component a, GameObject b, string message = "OnCollisionEnter2D")
 	{
-		a.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D(b));
+		a.gameObject.SendMessage(message, new Collision2D(b));
+	}
+
+	public static void Press (KeyCode key)
+	{
+		Input.keys.Add(key);
+		Run(1);
+		Input.keys.Remove(key);
+	}
+
+	public static GameObject Player ()
+	{
+		return new GameObject("player") { tag = "GameController" };
 	}
 
 	public static void SetAmmo (int fire, int water, int bomb)
