@@ -4,6 +4,45 @@ using Xunit;
 public class Pickups
 {
 	[Fact]
+	public void PickupAddsItsAmountToItsOwnAmmoAndGoes ()
+	{
+		Scene.New();
+		Scene.SetAmmo(30, 0, 0);
+		ammopickup pickup = Scene.Add<ammopickup>("fire");
+		pickup.fireamount = 7;
+		Scene.Touch(pickup, Scene.Player());
+		Scene.Run(1);
+		Assert.Equal(new[] { 37, 0, 0 }, new[] { shooting.AmmoAmountFire, shooting.AmmoAmountWater, shooting.AmmoAmountBomb });
+		Assert.Null(GameObject.Find("ammopickup"));
+	}
+
+	[Fact]
+	public void PickupOverItsCapAddsNothingButGoes ()
+	{
+		Scene.New();
+		Scene.SetAmmo(0, 41, 26);
+		Scene.Touch(Scene.Add<ammopickup>("water"), Scene.Player());
+		Scene.Touch(Scene.Add<ammopickup>("bomb"), Scene.Player());
+		Scene.Run(1);
+		Assert.Equal(new[] { 0, 41, 26 }, new[] { shooting.AmmoAmountFire, shooting.AmmoAmountWater, shooting.AmmoAmountBomb });
+		Assert.Null(GameObject.Find("ammopickup"));
+	}
+
+	[Fact]
+	public void PickupTouchedByAnotherObjectStays ()
+	{
+		Scene.New();
+		Scene.SetAmmo(0, 0, 0);
+		ammopickup pickup = Scene.Add<ammopickup>("bomb");
+		Scene.Touch(pickup, new GameObject("enemy") { tag = "enemy" });
+		Scene.Run(1);
+		Assert.Equal(0, shooting.AmmoAmountBomb);
+		Assert.NotNull(GameObject.Find("ammopickup"));
+		Scene.Touch(pickup, Scene.Player());
+		Assert.Equal(5, shooting.AmmoAmountBomb);
+	}
+
+	[Fact]
 	public void RespawningPickupAddsItsAmountHidesAndComesBack ()
 	{
 		Scene.New();

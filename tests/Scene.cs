@@ -46,6 +46,14 @@ public static class Scene
 		Input.keys.Remove(key);
 	}
 
+	// An object kept inactive, to be copied.
+	public static GameObject Prefab (string name, string tag = "Untagged")
+	{
+		GameObject prefab = new GameObject(name) { tag = tag };
+		prefab.SetActive(false);
+		return prefab;
+	}
+
 	public static GameObject Player ()
 	{
 		return new GameObject("player") { tag = "GameController" };
