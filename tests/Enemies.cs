@@ -96,41 +96,37 @@ public class Enemies
 		Assert.True(Gone("enemybullet"));
 	}
 
+	// Two of a kind touch the player: the first hurts, the second only once the shared cooldown
+	// is over.
+	static T HurtsInTurn<T> (int cooldownFrames) where T : Component, new()
+	{
+		Scene.New();
+		ammogui.playerhealth = 5;
+		GameObject player = Scene.Player();
+		T first = Scene.Add<T>(), second = Scene.Add<T>();
+		first.gameObject.AddComponent<Animation>();
+		second.gameObject.AddComponent<Animation>();
+		Scene.Touch(first, player, "OnCollisionStay2D");
+		Scene.Touch(second, player, "OnCollisionStay2D");
+		Assert.Equal(4, ammogui.playerhealth);
+		Scene.Run(cooldownFrames);
+		Scene.Touch(second, player, "OnCollisionStay2D");
+		Assert.Equal(3, ammogui.playerhealth);
+		return first;
+	}
+
 	[Fact]
 	public void EnemyContactHurtsOnceASecondAcrossEnemies ()
 	{
-		Scene.New();
 		enemyharm.hitRate = 0;
-		ammogui.playerhealth = 5;
-		GameObject player = Scene.Player();
-		enemyharm first = Scene.Add<enemyharm>("enemy");
-		Animation punch = first.gameObject.AddComponent<Animation>();
-		enemyharm second = Scene.Add<enemyharm>("enemy");
-		second.gameObject.AddComponent<Animation>();
-		Scene.Touch(first, player, "OnCollisionStay2D");
-		Assert.True(punch.IsPlaying("rock punch"));
-		Scene.Touch(second, player, "OnCollisionStay2D");
-		Assert.Equal(4, ammogui.playerhealth);
-		Scene.Run(11);
-		Scene.Touch(second, player, "OnCollisionStay2D");
-		Assert.Equal(3, ammogui.playerhealth);
+		Assert.True(HurtsInTurn<enemyharm>(11).animation.IsPlaying("rock punch"));
 	}
 
 	[Fact]
 	public void LavaHurtsEveryTenthOfASecondAcrossLava ()
 	{
-		Scene.New();
 		lavakill.hitRate = 0;
-		ammogui.playerhealth = 5;
-		GameObject player = Scene.Player();
-		lavakill first = Scene.Add<lavakill>();
-		lavakill second = Scene.Add<lavakill>();
-		Scene.Touch(first, player, "OnCollisionStay2D");
-		Scene.Touch(second, player, "OnCollisionStay2D");
-		Assert.Equal(4, ammogui.playerhealth);
-		Scene.Run(2);
-		Scene.Touch(second, player, "OnCollisionStay2D");
-		Assert.Equal(3, ammogui.playerhealth);
+		HurtsInTurn<lavakill>(2);
 	}
 
 	[Fact]

@@ -48,7 +48,6 @@ public class Hud
 	{
 		Scene.New();
 		Scene.Add<pausemenu>();
-		Scene.Run(3);
 		Scene.Press(KeyCode.P);
 		Assert.Equal(0, Time.timeScale);
 		Assert.Contains("Click me to unpause", GUI.drawn);

@@ -12,6 +12,8 @@ public static class Scene
 		Engine.Clear();
 		Time.timeScale = 1;
 		Input.keys.Clear();
+		// A second on, as after the menus, so the scripts' first delays are over whatever ran before.
+		Engine.Frame(1);
 	}
 
 	public static T Add<T> (string tag = "Untagged") where T : Component, new()
