@@ -26,7 +26,10 @@ static class Program
 				Touch(GameObject.Find(words[1]), GameObject.Find(words[2]));
 			else
 				foreach (string word in words)
-					Input.keys.Add(Enum.Parse<KeyCode>(word));
+					if (Enum.TryParse(word, out KeyCode key))
+						Input.keys.Add(key);
+					else
+						Console.WriteLine("no key " + word);
 			Step();
 			Input.keys.Clear();
 		}

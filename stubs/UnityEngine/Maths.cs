@@ -80,6 +80,7 @@ namespace UnityEngine
 		{
 			N.Vector3 f = N.Vector3.Normalize(forward);
 			N.Vector3 r = N.Vector3.Cross(upwards, f);
+			// No upward direction across forward: the default facing.
 			if (r.LengthSquared() < 1e-12f)
 				return identity;
 			r = N.Vector3.Normalize(r);
