@@ -12,7 +12,7 @@ public class Pickups
 		pickup.fireamount = 7;
 		Scene.Touch(pickup, Scene.Player());
 		Scene.Run(1);
-		Assert.Equal(new[] { 37, 0, 0 }, new[] { shooting.AmmoAmountFire, shooting.AmmoAmountWater, shooting.AmmoAmountBomb });
+		Assert.Equal(new[] { 37, 0, 0 }, Scene.Ammo());
 		Assert.Null(GameObject.Find("ammopickup"));
 	}
 
@@ -24,7 +24,7 @@ public class Pickups
 		Scene.Touch(Scene.Add<ammopickup>("water"), Scene.Player());
 		Scene.Touch(Scene.Add<ammopickup>("bomb"), Scene.Player());
 		Scene.Run(1);
-		Assert.Equal(new[] { 0, 41, 26 }, new[] { shooting.AmmoAmountFire, shooting.AmmoAmountWater, shooting.AmmoAmountBomb });
+		Assert.Equal(new[] { 0, 41, 26 }, Scene.Ammo());
 		Assert.Null(GameObject.Find("ammopickup"));
 	}
 

@@ -94,7 +94,7 @@ public class Player
 		start.waterammo = 5;
 		start.bombammo = 6;
 		Scene.Run(1);
-		Assert.Equal(new[] { 4, 5, 6 }, new[] { shooting.AmmoAmountFire, shooting.AmmoAmountWater, shooting.AmmoAmountBomb });
+		Assert.Equal(new[] { 4, 5, 6 }, Scene.Ammo());
 	}
 
 	[Fact]

@@ -68,9 +68,15 @@ public static class Scene
 		shooting.AmmoAmountBomb = bomb;
 	}
 
+	// Fire, water and bomb.
+	public static int[] Ammo ()
+	{
+		return new[] { shooting.AmmoAmountFire, shooting.AmmoAmountWater, shooting.AmmoAmountBomb };
+	}
+
 	public static void AssertReset (int health)
 	{
 		Assert.Equal(health, ammogui.playerhealth);
-		Assert.Equal(new[] { 0, 0, 0 }, new[] { shooting.AmmoAmountFire, shooting.AmmoAmountWater, shooting.AmmoAmountBomb });
+		Assert.Equal(new[] { 0, 0, 0 }, Ammo());
 	}
 }
