@@ -95,7 +95,9 @@ static class Program
 		start.bombammo = 5;
 		player.AddComponent<pausemenu>();
 
-		GameObject enemyShot = Shot("enemyshot", "Untagged");
+		// The enemy's shot carries enemybullet alone, which lets it pass through enemies.
+		GameObject enemyShot = Prefab("enemyshot", "Untagged");
+		enemyShot.AddComponent<Rigidbody2D>();
 		enemyShot.AddComponent<enemybullet>();
 		GameObject drop = Prefab("drop", "water");
 		drop.AddComponent<ammopickup>();
