@@ -7,12 +7,15 @@ using System.Collections;
 public class enemydetect : MonoBehaviour
 {
 	int nextlevel;
+	// set once the load is on its way, so it starts only once
+	bool leaving;
 	
 	void Update()
 	{
 		//if there are no GameObject tagged enemy them
-		if(GameObject.FindWithTag("enemy") == null)
+		if(GameObject.FindWithTag("enemy") == null && !leaving)
 		{
+			leaving = true;
 			//add 1 to your playerpreps
 			nextlevel = PlayerPrefs.GetInt("Player level") + 1;
 			//reset amount

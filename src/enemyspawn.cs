@@ -16,13 +16,16 @@ public class enemyspawn : MonoBehaviour
 	private int spawnthis;
 	public int spawncount = 1;
 	public int spawnnumber = 1;
+	// true while a wave is spawning
+	private bool spawning;
 	
 	void Update()
 	{
-		// A new coroutine starts every frame; each one only spawns while no enemy exists.
-		StartCoroutine(SpawnWaves());
+		// One wave at a time; each only spawns while no enemy exists and waves are left.
+		if (!spawning)
+			StartCoroutine(SpawnWaves());
 		//if there are no objects tag enemy and spawncount is 0 then it will load the next level after adding to the playerprefs
-		if(GameObject.FindWithTag("enemy") == null && spawncount <= 0)
+		if(GameObject.FindWithTag("enemy") == null && spawncount <= 0 && !spawning)
 		{
 			nextlevel = PlayerPrefs.GetInt("Player level") + 1;
 			//resets anmo amounts
@@ -38,10 +41,11 @@ public class enemyspawn : MonoBehaviour
 	
 	IEnumerator SpawnWaves()
 	{
-	// Checked once at the start, so several coroutines from earlier frames can pass this test
-	// together.
-	if (GameObject.FindWithTag("enemy") == null)
+	if (GameObject.FindWithTag("enemy") == null && spawncount > 0)
 		{
+		spawning = true;
+		// each wave spawns the same number
+		int wave = spawnnumber;
 		//removes 1 from the spawn count
 		spawncount = spawncount-1;
 		
@@ -94,6 +98,8 @@ public class enemyspawn : MonoBehaviour
 			break;
 			}
 		}
+		spawnnumber = wave;
+		spawning = false;
 	}
       }
 }

@@ -14,14 +14,6 @@ public class generalweakness : MonoBehaviour
 	public float bombdamage;
 void OnCollisionEnter2D (Collision2D ammo)
 	{
-//if the health is below or equal to zero then it will destroy the origonal enemy
-if(health <= 0)
-{
-    // Each further collision while health is at or below 0 spawns another drop.
-    GameObject item = (GameObject)Instantiate (drop, transform.position, Quaternion.identity);
-    // self is destroyed, not this script's object, so self must be set to the enemy.
-    Object.Destroy (self);
-}
 		//if the g tagged fire then it will take away damage specified under the enemies inspector tab.
 		if(ammo.gameObject.tag == "fire" && firedamage != 0)
 			{
@@ -43,6 +35,13 @@ if(health <= 0)
 				//after code is done it will run the coroutine that is defined below
 				StartCoroutine(DamageParticle());
 			}
+//if the health is below or equal to zero then it will destroy the origonal enemy
+if(health <= 0)
+{
+    GameObject item = (GameObject)Instantiate (drop, transform.position, Quaternion.identity);
+    // self is destroyed, not this script's object, so self must be set to the enemy.
+    Object.Destroy (self);
+}
 	}
 	IEnumerator DamageParticle ()
 {

@@ -65,13 +65,13 @@ public class Enemies
 		Assert.Equal(3, enemy.health);
 		Assert.True(look.enabled);
 		Scene.Touch(enemy, new GameObject("bomb") { tag = "bomb" });
-		Scene.Touch(enemy, new GameObject("fire") { tag = "fire" });
-		Assert.Equal(0, enemy.health);
+		Assert.Equal(2, enemy.health);
 		Assert.False(look.enabled);
 		Scene.Run(1);
 		Assert.True(look.enabled);
 		Assert.True(Gone("drop(Clone)"));
-		Scene.Touch(enemy, GameObject.Find("water"));
+		// The hit that takes the last health drops the item and destroys the enemy.
+		Scene.Touch(enemy, new GameObject("fire") { tag = "fire" });
 		Scene.Run(1);
 		Assert.True(Gone("generalweakness"));
 		Assert.False(Gone("drop(Clone)"));

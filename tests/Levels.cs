@@ -17,7 +17,7 @@ public class Levels
 	}
 
 	[Fact]
-	public void SpawnerSendsAWaveThenTheNextLevel ()
+	public void SpawnerSendsEachWaveInFullThenTheNextLevel ()
 	{
 		StartLevel(2);
 		enemyspawn spawner = Scene.Add<enemyspawn>();
@@ -27,19 +27,26 @@ public class Levels
 		spawner.enemy3 = Scene.Prefab("enemy3", "enemy");
 		spawner.spawnRate = 1;
 		spawner.spawnnumber = 2;
+		spawner.spawncount = 2;
 		Scene.Run(1);
-		GameObject first = Spawned();
-		Assert.Equal(1, first.transform.position.x);
-		Assert.Equal(2, first.transform.position.y);
-		first.name = "first";
-		Assert.False(Scene.Run(9));
-		Assert.Null(Spawned());
-		Scene.Run(1);
-		GameObject second = Spawned();
-		Assert.NotNull(second);
-		Object.Destroy(first);
-		Object.Destroy(second);
-		Assert.True(Scene.Run(2));
+		Assert.Equal(1, Spawned().transform.position.x);
+		Assert.Equal(2, Spawned().transform.position.y);
+		// Each enemy falls at once: the next still comes spawnRate later, and no wave overlaps.
+		int spawned = 0, frames = 0;
+		bool loaded = false;
+		while (!loaded && frames++ < 60)
+		{
+			GameObject enemy = Spawned();
+			if (enemy != null)
+			{
+				spawned++;
+				Assert.InRange(frames, spawned * 10 - 9, spawned * 10);
+				Object.Destroy(enemy);
+			}
+			loaded = Scene.Run(1);
+		}
+		Assert.Equal(4, spawned);
+		Assert.True(loaded);
 		Assert.Equal(3, Application.loadedLevel);
 		Assert.Equal(3, PlayerPrefs.GetInt("Player level"));
 		Scene.AssertReset(5);
