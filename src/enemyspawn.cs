@@ -63,7 +63,7 @@ public class enemyspawn : MonoBehaviour
 		{
 		//if the string searched for 1, it will spawn enemy 1 in this example.
 		case 1:
-			GameObject clone = (GameObject)Instantiate(enemy1, transform.position, Quaternion.identity);
+			Instantiate(enemy1, transform.position, Quaternion.identity);
 			//takes 1 off the spawn number
 			spawnnumber = spawnnumber-1;
 			//allows a gap from spawning enemies
@@ -73,7 +73,7 @@ public class enemyspawn : MonoBehaviour
 			break;
 		//if the string searched for 2, it will spawn enemy 2 for this example
 		case 2:
-			GameObject clone2 = (GameObject)Instantiate(enemy2, transform.position, Quaternion.identity);
+			Instantiate(enemy2, transform.position, Quaternion.identity);
 			//takes 1 off the spawn number
 			spawnnumber = spawnnumber-1;
 			//allows a gap from spawning enemies
@@ -83,7 +83,7 @@ public class enemyspawn : MonoBehaviour
 			break;
 		//if the string searched for 3, it will spawn enemy 3 for this example
 		case 3:
-			GameObject clone3 = (GameObject)Instantiate(enemy3, transform.position, Quaternion.identity);
+			Instantiate(enemy3, transform.position, Quaternion.identity);
 			//takes 1 off the spawn number
 			spawnnumber = spawnnumber-1;
 			//allows a gap from spawning enemies

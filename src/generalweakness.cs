@@ -38,7 +38,7 @@ void OnCollisionEnter2D (Collision2D ammo)
 //if the health is below or equal to zero then it will destroy the origonal enemy
 if(health <= 0)
 {
-    GameObject item = (GameObject)Instantiate (drop, transform.position, Quaternion.identity);
+    Instantiate (drop, transform.position, Quaternion.identity);
     // self is destroyed, not this script's object, so self must be set to the enemy.
     Object.Destroy (self);
 }
