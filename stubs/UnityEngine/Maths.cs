@@ -36,7 +36,7 @@ namespace UnityEngine
 		public static float Angle (Vector3 from, Vector3 to)
 		{
 			float d = N.Vector3.Dot(from.normalized, to.normalized);
-			return System.MathF.Acos(System.Math.Clamp(d, -1f, 1f)) * 180 / Mathf.PI;
+			return System.MathF.Acos(System.Math.Clamp(d, -1f, 1f)) * Quaternion.Deg;
 		}
 
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
@@ -50,7 +50,7 @@ namespace UnityEngine
 	public struct Quaternion
 	{
 		public float x, y, z, w;
-		const float Deg = 180 / Mathf.PI;
+		internal const float Deg = 180 / Mathf.PI;
 
 		Quaternion (N.Quaternion q) { x = q.X; y = q.Y; z = q.Z; w = q.W; }
 		N.Quaternion q { get { return new N.Quaternion(x, y, z, w); } }
