@@ -116,13 +116,24 @@ static class Program
 		general.health = 3;
 		general.firedamage = general.waterdamage = general.bombdamage = 1;
 
-		enemyspawn spawner = new GameObject("spawner").AddComponent<enemyspawn>();
-		spawner.transform.position = new Vector3(2, 2, 0);
-		spawner.enemy1 = enemy1;
-		spawner.enemy2 = enemy2;
-		spawner.enemy3 = enemy3;
-		spawner.spawnRate = 1;
-		spawner.spawnnumber = 2;
+		if (Application.loadedLevel % 2 == 0)
+		{
+			// Even levels are cleared by hand: one of each enemy stands in the arena.
+			UnityEngine.Object.Instantiate(enemy1, new Vector3(2, 2, 0), Quaternion.identity);
+			UnityEngine.Object.Instantiate(enemy2, new Vector3(-2, 2, 0), Quaternion.identity);
+			UnityEngine.Object.Instantiate(enemy3, new Vector3(0, -3, 0), Quaternion.identity);
+			new GameObject("detect").AddComponent<enemydetect>();
+		}
+		else
+		{
+			enemyspawn spawner = new GameObject("spawner").AddComponent<enemyspawn>();
+			spawner.transform.position = new Vector3(2, 2, 0);
+			spawner.enemy1 = enemy1;
+			spawner.enemy2 = enemy2;
+			spawner.enemy3 = enemy3;
+			spawner.spawnRate = 1;
+			spawner.spawnnumber = 2;
+		}
 
 		new GameObject("pickup") { tag = "bomb" }.AddComponent<ammopickup>();
 		GameObject respawn = new GameObject("respawn") { tag = "fire" };
@@ -131,6 +142,20 @@ static class Program
 		respawn.AddComponent<ammopickuprespawn>();
 		new GameObject("lava").AddComponent<lavakill>();
 		new GameObject("wall").AddComponent<wall>();
+		// Not tagged "enemy", so it does not hold up the end of a level.
+		destroyblock1 block = new GameObject("block").AddComponent<destroyblock1>();
+		block.self = block.hitbox = block.gameObject;
+		block.health = 2;
+
+		GameObject hazard = Prefab("hazard", "Untagged");
+		hazard.AddComponent<lavakill>();
+		gameController hazards = new GameObject("hazards").AddComponent<gameController>();
+		hazards.hazard1 = hazards.hazard2 = hazards.hazard3 = hazard;
+		hazards.hazard1Count = hazards.hazard2Count = hazards.hazard3Count = 1;
+		hazards.spawnValues = new Vector3(4, 4, 0);
+		hazards.startWait = 5;
+		hazards.spawnWait = 2;
+		hazards.waveWait = 5;
 	}
 
 	// An object the host keeps inactive, to be copied.
